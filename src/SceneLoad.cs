@@ -6,9 +6,9 @@ public class SceneLoad : MonoBehaviour {
 
 	public int time;
 	public string sceneName;
-	// Inicio del nivel
+	// Inicio del nivel. With no sceneName (the loading scene) it opens the scene that the menu chose.
 	void Start () {
-		StartCoroutine(LoadScene(sceneName,time));
+		StartCoroutine(LoadScene(string.IsNullOrEmpty(sceneName) ? GameManager.screenToActivate : sceneName,time));
 	}
 
 	/// <summary>
