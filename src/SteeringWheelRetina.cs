@@ -33,7 +33,7 @@ public class SteeringWheelRetina : MonoBehaviour {
 		{
 			if(Input.GetMouseButton(0)||Input.GetMouseButton(1)||Input.GetMouseButton(2)){
 				if(Input.mousePosition.x>0&&Input.mousePosition.x<320&&Input.mousePosition.y>0&&Input.mousePosition.y<320){
-					if(Input.mousePosition.x<80){
+					if(Input.mousePosition.x<160){
 						angle = -Vector2.Angle(new Vector2(0,1), (Vector2)(Input.mousePosition - (Vector3)pivotPoint));
 					}else{
 						angle = Vector2.Angle(new Vector2(0,1), (Vector2)(Input.mousePosition - (Vector3)pivotPoint));
@@ -45,7 +45,7 @@ public class SteeringWheelRetina : MonoBehaviour {
 			for (var finger = 0; finger < Input.touches.Length; finger++) {
 				Touch touch = Input.touches[finger];
 				if(touch.position.x>0&&touch.position.x<320&&touch.position.y>0&&touch.position.y<320){
-					if(touch.position.x<80){
+					if(touch.position.x<160){
 						angle = -Vector2.Angle(new Vector2(0,1), touch.position - pivotPoint);
 					}else{
 						angle = Vector2.Angle(new Vector2(0,1), touch.position - pivotPoint);
