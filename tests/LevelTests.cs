@@ -72,6 +72,9 @@ public class LevelTests : SceneTest
 		SteeringWheel wheel = Get<SteeringWheel>("Volante");
 		Input.mousePosition = new Vector3(40, 120, 0);
 		Frames(1);
+		Assert.Equal(0, wheel.angle);
+		Input.mouseButtons.Add(0);
+		Frames(1);
 		Assert.Equal(-45, wheel.angle, 3);
 		Assert.Equal(-45, Wheel().rotation, 3);
 		Assert.Equal(new Rect(16, 176, 128, 128), Wheel().rect);
@@ -85,6 +88,7 @@ public class LevelTests : SceneTest
 	{
 		Scenes.Build("1");
 		RotableGui drawing = Get<RotableGui>("Volante");
+		Input.mouseButtons.Add(0);
 		Input.mousePosition = new Vector3(60, 20, 0);
 		Frames(1);
 		float leftSide = drawing.angle;
@@ -101,6 +105,7 @@ public class LevelTests : SceneTest
 		Screen.height = 640;
 		Scenes.Build("1");
 		Input.mousePosition = new Vector3(80, 240, 0);
+		Input.mouseButtons.Add(0);
 		Frames(1);
 		Assert.Equal(-45, Get<SteeringWheel>("Volante").angle, 3);
 		Assert.Equal(new Rect(32, 352, 256, 256), Wheel().rect);
