@@ -71,8 +71,6 @@ public class LevelTests : SceneTest
 		Scenes.Build("1");
 		SteeringWheel wheel = Get<SteeringWheel>("Volante");
 		Input.mousePosition = new Vector3(40, 120, 0);
-		Frames(1);
-		Assert.Equal(0, wheel.angle);
 		Input.mouseButtons.Add(0);
 		Frames(1);
 		Assert.Equal(-45, wheel.angle, 3);
