@@ -48,9 +48,9 @@ public class SteeringWheel : MonoBehaviour {
 			// Points left of sizeMultiplier2 give a negative angle.
 			if((Input.GetMouseButton(0)||Input.GetMouseButton(1)||Input.GetMouseButton(2))&&Input.mousePosition.x>0&&Input.mousePosition.x<sizeMultiplier1&&Input.mousePosition.y>0&&Input.mousePosition.y<sizeMultiplier1){
 					if(Input.mousePosition.x<sizeMultiplier2){
-						angle = -Vector2.Angle(new Vector2(0,1), (Vector2)(Input.mousePosition - (Vector3)pivotPoint));
+						angle = -Vector2.Angle(new Vector2(0,1), Input.mousePosition - (Vector3)pivotPoint);
 					}else{
-						angle = Vector2.Angle(new Vector2(0,1), (Vector2)(Input.mousePosition - (Vector3)pivotPoint));
+						angle = Vector2.Angle(new Vector2(0,1), Input.mousePosition - (Vector3)pivotPoint);
 					}
 			}			
 		}else{

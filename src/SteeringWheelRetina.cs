@@ -34,9 +34,9 @@ public class SteeringWheelRetina : MonoBehaviour {
 			if(Input.GetMouseButton(0)||Input.GetMouseButton(1)||Input.GetMouseButton(2)){
 				if(Input.mousePosition.x>0&&Input.mousePosition.x<320&&Input.mousePosition.y>0&&Input.mousePosition.y<320){
 					if(Input.mousePosition.x<160){
-						angle = -Vector2.Angle(new Vector2(0,1), (Vector2)(Input.mousePosition - (Vector3)pivotPoint));
+						angle = -Vector2.Angle(new Vector2(0,1), Input.mousePosition - (Vector3)pivotPoint);
 					}else{
-						angle = Vector2.Angle(new Vector2(0,1), (Vector2)(Input.mousePosition - (Vector3)pivotPoint));
+						angle = Vector2.Angle(new Vector2(0,1), Input.mousePosition - (Vector3)pivotPoint);
 					}
 				}
 			}
