@@ -4,16 +4,9 @@ using UnityEngine;
 public class Globals : MonoBehaviour
 {
 
-	[System.NonSerialized]
 	public static bool autoAccel;
 
-	[System.NonSerialized]
 	public static bool isMobile;
-	
-	static Globals ()
-	{
-	
-	}
 	
 	// Use this for initialization
 	public virtual void Start ()
