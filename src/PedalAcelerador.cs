@@ -13,9 +13,8 @@ public class PedalAcelerador : MonoBehaviour {
 		// The pedal is reset every frame, so forward is 1 only while it is held. Alpha 0.2 is the
 		// idle look and 0.35 the pressed look.
 		forward = 0;
-		float alpha = 0.2f;
 		Color color = guiTexture.color;
-		color.a = alpha;
+		color.a = 0.2f;
 		guiTexture.color = color;
 		
 		if(Application.platform == RuntimePlatform.Android || Application.platform == RuntimePlatform.IPhonePlayer)
@@ -23,32 +22,28 @@ public class PedalAcelerador : MonoBehaviour {
 			for (var finger = 0; finger < Input.touches.Length; finger++) {
 				Touch touch = Input.touches[finger];
 				if(guiTexture.HitTest(touch.position)) {
-					alpha = 0.35f;
 					color = guiTexture.color;
-					color.a = alpha;
+					color.a = 0.35f;
 					guiTexture.color = color;
 					forward = 1;
 				}
 			}
 		}else{
 			if (Input.GetMouseButton(0) && guiTexture.HitTest (Input.mousePosition)) {
-				alpha = 0.35f;
 				color = guiTexture.color;
-				color.a = alpha;
+				color.a = 0.35f;
 				guiTexture.color = color;
 				forward = 1;
 			}			
 			if(Input.GetMouseButton(0)){
-				alpha = 0.35f;
 				color = guiTexture.color;
-				color.a = alpha;
+				color.a = 0.35f;
 				guiTexture.color = color;
 				forward = 1;
 			}
 			if(Input.GetKey(KeyCode.W)||Input.GetKey(KeyCode.UpArrow)){
-				alpha = 0.35f;
 				color = guiTexture.color;
-				color.a = alpha;
+				color.a = 0.35f;
 				guiTexture.color = color;
 				forward = 1;
 			}
