@@ -42,7 +42,6 @@ namespace UnityEngine
 		public static void Frame ()
 		{
 			clock += Time.deltaTime;
-			Time.time = (float)clock;
 			MonoBehaviour[] live = Behaviours();
 			StartNew();
 			foreach(MonoBehaviour b in live)

@@ -30,7 +30,6 @@ namespace UnityEngine
 	public static class Time
 	{
 		public static float deltaTime = 1f / 60;
-		public static float time;
 	}
 
 	public enum TouchPhase { Began, Moved, Stationary, Ended }
